@@ -107,13 +107,13 @@ namespace UnityEngine
             }
             doomed.Clear();
             Input.EndFrame();
-            frame++;
             if (sceneToLoad != null)
             {
                 string name = sceneToLoad;
                 sceneToLoad = null;
                 LoadScene(name);
             }
+            frame++;
         }
 
         /// <summary>Stand-in only: the player clicks the object.</summary>
