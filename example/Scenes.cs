@@ -2,6 +2,7 @@
 // their public fields, as Unity's scene files would. Placeholder clips are named after the field or object that
 // holds them; there is no art.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,6 +13,7 @@ public static partial class Scenes
         Engine.RegisterScene("Menu", BuildMenu);
         Engine.RegisterScene("Intro", BuildIntro);
         Engine.RegisterScene("Wheel", BuildWheel);
+        Engine.RegisterScene("House", BuildHouse);
     }
 
     /// <summary>The fade overlay every scene has: the canvas, and the black screen on it.</summary>
@@ -29,6 +31,31 @@ public static partial class Scenes
         o.transform.SetParent(parent?.transform, false);
         o.SetActive(shown);
         return o;
+    }
+
+    static GameObject At(string name, float x, float y, float z, bool shown = true)
+    {
+        GameObject o = Child(null, name, shown);
+        o.transform.position = new Vector3(x, y, z);
+        return o;
+    }
+
+    /// <summary>A hidden 2 x 2 x 2 trigger box standing on the floor.</summary>
+    static GameObject Trigger(string name, float x, float z)
+    {
+        GameObject o = At(name, x, 0, z, false);
+        BoxCollider box = o.AddComponent<BoxCollider>();
+        box.isTrigger = true;
+        box.center = new Vector3(0, 1, 0);
+        box.size = new Vector3(2, 2, 2);
+        return o;
+    }
+
+    /// <summary>Gives every AudioClip field of the component a placeholder clip named after the field.</summary>
+    static void NameClips(object component)
+    {
+        foreach (var field in component.GetType().GetFields().Where(f => f.FieldType == typeof(AudioClip)))
+            field.SetValue(component, new AudioClip(field.Name));
     }
 
     static AudioSource Sound(GameObject o, string clip, bool playOnAwake = false)
