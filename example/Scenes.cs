@@ -14,6 +14,8 @@ public static partial class Scenes
         Engine.RegisterScene("Intro", BuildIntro);
         Engine.RegisterScene("Wheel", BuildWheel);
         Engine.RegisterScene("House", BuildHouse);
+        Engine.RegisterScene("House2", BuildHouse2);
+        Engine.RegisterScene("Forest", BuildForest);
     }
 
     /// <summary>The fade overlay every scene has: the canvas, and the black screen on it.</summary>
@@ -40,14 +42,14 @@ public static partial class Scenes
         return o;
     }
 
-    /// <summary>A hidden 2 x 2 x 2 trigger box standing on the floor.</summary>
-    static GameObject Trigger(string name, float x, float z)
+    /// <summary>A hidden trigger box, 2 high and 2 deep, standing on the floor.</summary>
+    static GameObject Trigger(string name, float x, float z, float width = 2)
     {
         GameObject o = At(name, x, 0, z, false);
         BoxCollider box = o.AddComponent<BoxCollider>();
         box.isTrigger = true;
         box.center = new Vector3(0, 1, 0);
-        box.size = new Vector3(2, 2, 2);
+        box.size = new Vector3(width, 2, 2);
         return o;
     }
 

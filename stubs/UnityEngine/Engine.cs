@@ -83,18 +83,18 @@ namespace UnityEngine
         /// <summary>Runs one frame: Start where due, FixedUpdate, the physics step, Update, coroutines, then destroys and loads.</summary>
         public static void Frame()
         {
+            foreach (MonoBehaviour b in Live<MonoBehaviour>()) Begin(b);
             foreach (MonoBehaviour b in Live<MonoBehaviour>())
-                if (!b.started)
-                {
-                    b.started = true;
-                    Call(b, "Start", null, false);
-                }
-            foreach (MonoBehaviour b in Live<MonoBehaviour>()) Call(b, "FixedUpdate", null, false);
+                if (b.gameObject.activeInHierarchy) Call(b, "FixedUpdate", null, false);
             Physics.Step();
             foreach (Component c in Live<Component>())
             {
                 c.EngineUpdate();
-                if (c is MonoBehaviour b) Call(b, "Update", null, false);
+                if (c is MonoBehaviour b && c.gameObject.activeInHierarchy)
+                {
+                    Begin(b);
+                    Call(b, "Update", null, false);
+                }
             }
             foreach (MonoBehaviour b in Live<MonoBehaviour>())
                 foreach (Coroutine c in b.coroutines.ToList())
@@ -114,6 +114,14 @@ namespace UnityEngine
                 LoadScene(name);
             }
             frame++;
+        }
+
+        /// <summary>Start runs once, before the behaviour's first Update while active.</summary>
+        static void Begin(MonoBehaviour b)
+        {
+            if (b.started) return;
+            b.started = true;
+            Call(b, "Start", null, false);
         }
 
         /// <summary>Stand-in only: the player clicks the object.</summary>
@@ -175,7 +183,7 @@ namespace UnityEngine
             return methods[(type, name)] = found;
         }
 
-        static void Error(Exception e) => Log($"error: {e.GetType().Name}: {e.Message}");
+        static void Error(Exception e) => Log($"error: {e.GetType().Name}: {e.Message} {e.StackTrace?.Split('\n')[0].Trim()}");
 
         internal static GameObject Copy(GameObject original, Transform parent)
         {

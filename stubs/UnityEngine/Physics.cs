@@ -1,5 +1,5 @@
 // Plain stand-in for Unity's engine, not the engine: no physics engine. Colliders are boxes along the world axes,
-// the floor is flat at y = 0, and bodies move by their velocities.
+// the floor is flat at y = 0, and bodies move by their velocities; a plain drive stands in for vehicle physics.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -82,8 +82,20 @@ namespace UnityEngine
             if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
         }
 
+        /// <summary>
+        /// Moves the body by its velocities. No vehicle physics: a body whose children hold WheelColliders is driven
+        /// along its forward at their mean motorTorque / 200 units a second (15 at 3000, backwards when negative),
+        /// turning about its up axis by their mean steerAngle times that speed / 5 degrees a second.
+        /// </summary>
         internal void Step()
         {
+            var wheels = Engine.Tree(gameObject).Skip(1).SelectMany(o => o.components.OfType<WheelCollider>()).ToList();
+            if (wheels.Count > 0)
+            {
+                float speed = wheels.Average(w => w.motorTorque) / 200;
+                transform.rotation = transform.rotation * Quaternion.Euler(0, wheels.Average(w => w.steerAngle) * speed / 5 * Time.deltaTime, 0);
+                velocity = transform.forward * speed;
+            }
             transform.position = transform.position + velocity * Time.deltaTime;
             float degrees = angularVelocity.magnitude * Time.deltaTime * Mathf.Rad2Deg;
             if (degrees > 0)
