@@ -29,7 +29,6 @@ namespace UnityEngine
         /// <summary>Each log entry, with its game time in front.</summary>
         public static event Action<string> Logged;
         public static bool quit;
-        public static string scene { get; private set; }
 
         /// <summary>Every object in the scene, hidden ones too.</summary>
         public static IEnumerable<GameObject> Objects => objects.ToList();
@@ -37,19 +36,19 @@ namespace UnityEngine
         /// <summary>Forgets scenes, objects, input, settings and time, for a new run.</summary>
         public static void Reset()
         {
+            Logged = null;
             objects.Clear();
             doomed.Clear();
             scenes.Clear();
             quit = false;
             frame = 0;
-            sceneToLoad = scene = null;
+            sceneToLoad = null;
             Input.Clear();
             Screen.SetResolution(1920, 1080, true);
             Cursor.visible = true;
             Cursor.lockState = CursorLockMode.None;
             PlayerPrefs.DeleteAll();
             Physics.touching.Clear();
-            Logged = null;
         }
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
@@ -72,7 +71,6 @@ namespace UnityEngine
                 Log($"error: scene '{name}' couldn't be loaded, it is not registered");
                 return;
             }
-            scene = name;
             loading = true;
             build();
             loading = false;
