@@ -1,7 +1,6 @@
 // The example host's House scene, laid out flat on the floor: the player starts at the origin facing +z, and each
 // interactive object stands at eye height where the level's steps can be reached by turning and walking.
 using UnityEngine;
-using UnityEngine.UI;
 
 public static partial class Scenes
 {
