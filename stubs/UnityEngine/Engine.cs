@@ -125,7 +125,8 @@ namespace UnityEngine
         /// <summary>Stand-in only: the player clicks the object.</summary>
         public static void Click(GameObject o) => Send(o, "OnMouseDown", null, false, false);
 
-        static List<T> Live<T>() =>
+        /// <summary>The components of type T on active objects.</summary>
+        internal static List<T> Live<T>() =>
             objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 
         internal static IEnumerable<GameObject> Tree(GameObject root) =>

@@ -120,7 +120,7 @@ namespace UnityEngine
         internal static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
         static IEnumerable<(Collider c, Vector3 min, Vector3 max)> Boxes() =>
-            Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>())
+            Engine.Live<Collider>()
                 .Select(c => c.Box(out Vector3 min, out Vector3 max) ? (c, min, max) : (null, min, max))
                 .Where(b => b.c != null);
 
@@ -162,8 +162,7 @@ namespace UnityEngine
         /// <summary>Moves the bodies, then sends OnTriggerEnter to both sides of each overlap with a trigger that has just begun.</summary>
         internal static void Step()
         {
-            foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy))
-                o.GetComponent<Rigidbody>()?.Step();
+            foreach (Rigidbody body in Engine.Live<Rigidbody>()) body.Step();
             var boxes = Boxes().ToList();
             var now = new HashSet<(Collider, Collider)>();
             foreach (var mover in boxes.Where(b => b.c.GetComponent<CharacterController>() != null || b.c.GetComponent<Rigidbody>() != null))
