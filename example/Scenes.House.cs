@@ -74,6 +74,7 @@ public static partial class Scenes
         Sound(level.radioBeeper, "radioBeeper");
         level.clappingRadio = At("clappingRadio", -2, 1, 0);
         level.radioBeeper.AddComponent<RadioBeeper>().clappingRadio = Sound(level.clappingRadio, "clappingRadio");
+        level.clappingRadio.GetComponent<AudioSource>().volume = 0.5f;
 
         level.mapCollider = At("mapCollider", 0, -0.5f, 0);
         level.mapCollider.AddComponent<BoxCollider>().size = new Vector3(40, 1, 40);

@@ -57,7 +57,7 @@ public class HouseTests
         Assert.False(Play.Object("cherry").activeSelf);
         Assert.True(At(log, "shown: cookieTrigger") < At(log, "shown: belvanorShoe"));
         Assert.True(At(log, "sound: S_whatTheHell") < At(log, "sound: S_weAreAt5000"));
-        Assert.Equal(1.15f, Play.Object("clappingRadio").GetComponent<AudioSource>().volume, 3);
+        Assert.Equal(0.65f, Play.Object("clappingRadio").GetComponent<AudioSource>().volume, 3);
         Assert.Equal(Play.Object("cookieLocation").transform.position, Play.Object("cookiePlaced").transform.position);
         Assert.True(Play.Object("milkStationTrigger").activeSelf);
     }
@@ -69,7 +69,7 @@ public class HouseTests
         Assert.True(At(log, "shown: milkInCup") < At(log, "shown: whiskeyInCup"));
         Assert.True(At(log, "shown: nutmegInCup") < At(log, "hidden: milkStation\n"));
         Assert.True(At(log, "sound: A_oWow") < At(log, "sound: S_1500"));
-        Assert.Equal(1.3f, Play.Object("clappingRadio").GetComponent<AudioSource>().volume, 3);
+        Assert.Equal(0.8f, Play.Object("clappingRadio").GetComponent<AudioSource>().volume, 3);
         Assert.True(Play.Object("milkOutline").activeSelf);
     }
 

@@ -71,10 +71,11 @@ public class IntroTests
     [Fact]
     public void NarrationAtOneSecondMusicFadesFromSixtyHouseAtSixtyThreeAndAHalf()
     {
-        string log = Play.From("Intro", "wait 59.98\nshow music\nwait 1\nshow music\nwait 3");
+        string log = Play.From("Intro", "wait 59.98\nshow music\nwait 1\nshow music\nwait 2.42\nshow music\nwait 1");
         Assert.Contains("[   1.00] sound: narration", log);
-        Assert.Contains("clip=music, volume=1,", log);
-        Assert.Matches(@"clip=music, volume=0\.3", log);
+        Assert.Contains("volume=1,", log);
+        Assert.Matches(@"volume=0\.3", log);
+        Assert.Contains("volume=0,", log);
         Assert.Matches(@"\[  63\.50\] .*House", log);
     }
 }

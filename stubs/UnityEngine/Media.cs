@@ -14,7 +14,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1;
+        float level = 1;
+        public float volume { get => level; set => level = Mathf.Clamp01(value); }
         public float pitch = 1;
         public bool playOnAwake = true;
         public bool isPlaying { get; private set; }
