@@ -69,9 +69,9 @@ public static class Host
                 Frames(1);
                 return null;
             case "click":
-                Button button = Engine.Objects.Where(o => o.name == arg && o.activeInHierarchy)
-                    .Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null);
-                GameObject target = Engine.Objects.FirstOrDefault(o => o.name == arg && o.activeInHierarchy);
+                List<GameObject> named = Engine.Objects.Where(o => o.name == arg && o.activeInHierarchy).ToList();
+                Button button = named.Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null);
+                GameObject target = named.FirstOrDefault();
                 if (button != null) button.onClick();
                 else if (target != null) Engine.Click(target);
                 else return $"nothing active to click: {arg}";

@@ -73,8 +73,9 @@ public static partial class Scenes
         level.radioBeeper = At("radioBeeper", -2, 1, 0, false);
         Sound(level.radioBeeper, "radioBeeper");
         level.clappingRadio = At("clappingRadio", -2, 1, 0);
-        level.radioBeeper.AddComponent<RadioBeeper>().clappingRadio = Sound(level.clappingRadio, "clappingRadio");
-        level.clappingRadio.GetComponent<AudioSource>().volume = 0.5f;
+        AudioSource clapping = Sound(level.clappingRadio, "clappingRadio");
+        clapping.volume = 0.5f;
+        level.radioBeeper.AddComponent<RadioBeeper>().clappingRadio = clapping;
 
         level.mapCollider = At("mapCollider", 0, -0.5f, 0);
         level.mapCollider.AddComponent<BoxCollider>().size = new Vector3(40, 1, 40);

@@ -44,7 +44,7 @@ namespace UnityEngine
 
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
-        static Quaternion AngleAxis(float degrees, Vector3 axis)
+        public static Quaternion AngleAxis(float degrees, Vector3 axis)
         {
             float h = degrees * Mathf.Deg2Rad / 2, s = (float)Math.Sin(h);
             axis = axis.normalized;

@@ -98,12 +98,7 @@ namespace UnityEngine
             }
             transform.position = transform.position + velocity * Time.deltaTime;
             float degrees = angularVelocity.magnitude * Time.deltaTime * Mathf.Rad2Deg;
-            if (degrees > 0)
-            {
-                Vector3 axis = angularVelocity.normalized;
-                float h = degrees * Mathf.Deg2Rad / 2, s = (float)Math.Sin(h);
-                transform.rotation = new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h)) * transform.rotation;
-            }
+            if (degrees > 0) transform.rotation = Quaternion.AngleAxis(degrees, angularVelocity) * transform.rotation;
         }
     }
 
