@@ -98,6 +98,7 @@ public class CarControl : MonoBehaviour
     public Transform bottom;
     public GameObject crashParticles;
     private GameObject BlackScreen;
+    bool crashed;
     IEnumerator Crash()
     {
         crashParticles.SetActive(true);
@@ -169,10 +170,10 @@ public class CarControl : MonoBehaviour
         rearPassengerW.motorTorque = speed;
 
         // Bottom above top means the car is upside down, counted as a crash.
-        if (bottom.position.y > top.position.y)
+        if (bottom.position.y > top.position.y && !crashed)
         {
-            // Runs every frame while flipped, so several Crash coroutines can overlap before the
-            // scene reloads.
+            // crashed keeps the crash from starting more than once while the car stays flipped.
+            crashed = true;
             StartCoroutine(Crash());
         }
         // At 3500 torque pitch is about 1.525; at -3500 about 0.475.

@@ -35,7 +35,7 @@ public class HouseRaycast : MonoBehaviour
                 hit.transform.SendMessage("Func");
                 gameObject.GetComponent<AudioSource>().Play();
             }
-            else
+            else if (canControlCrosshair)
             {
                 crosshair_normal.SetActive(false);
                 crosshair_e.SetActive(true);

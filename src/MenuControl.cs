@@ -79,6 +79,13 @@ public class MenuControl : MonoBehaviour
         appliedResolution = resolutionID;
         appliedScreen = screen;
         appliedSubtitles = subtitlesLoad;
+        // The options labels show the loaded settings.
+        if (resolutionID >= 0 && resolutionID < resolutions.Length)
+        {
+            resolutionText.text = resolutions[resolutionID];
+        }
+        screenText.text = screen ? "Fullscreen: Yes" : "Fullscreen: No";
+        subtitlesText.text = subtitlesLoad == 0 ? "Subtitles: Yes" : "Subtitles: No";
         // inIntro is still true here, so this first apply plays no click sound.
         ApplyResolution();
 

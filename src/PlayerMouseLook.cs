@@ -75,7 +75,7 @@ public class PlayerMouseLook : MonoBehaviour
         xRotation = 0;
         currentYRotation = newRotation;
         currentXRotation = 0;
-        yRotationV = newRotation;
+        yRotationV = 0;
         xRotationV = 0;
         currentYRotation = Mathf.SmoothDamp(currentYRotation, yRotation, ref yRotationV, lookSmoothDamp);
         transform.rotation = Quaternion.Euler(currentXRotation, currentYRotation, 0);

@@ -201,12 +201,12 @@ public class PlayerMovement : MonoBehaviour
             }
         }
 
-        // Grounded frames subtract gravity up to three times, which keeps the controller pressed
-        // down so isGrounded stays true; a jump replaces the value.
+        // Grounded frames reset the fall speed to two frames of gravity, which keeps the
+        // controller pressed down so isGrounded stays true; a jump replaces the value.
         moveDirection.y -= gravity * Time.deltaTime;
         if (controller.isGrounded == true && canJump == true)
         {
-            moveDirection.y -= gravity * Time.deltaTime;
+            moveDirection.y = -gravity * Time.deltaTime;
             if (Input.GetKeyDown(KeyCode.Space))
             {
                 moveDirection.y = jumpForce;

@@ -62,8 +62,9 @@ public class ForestTests
     [Fact]
     public void OverturnedCarCrashesAndTheForestReloads()
     {
-        string log = Play.From("Forest", "wait 0.1\nturn car1 0 0 180\nwait 2.1");
+        string log = Play.From("Forest", "wait 0.1\nturn car1 0 0 180\nwait 1.5\nshow BlackScreen\nwait 0.6");
         Assert.Contains("[   0.10] shown: car1_crashParticles", log);
+        Assert.Contains("color=RGBA(0.000, 0.000, 0.000, 0.720)", log);
         Assert.Contains("[   2.10] scene loaded: Forest", log);
     }
 

@@ -110,6 +110,9 @@ public class HouseTests
         At(log, "playerCamera: active, position (0.00, 1.60, 4.88), facing (280.00, 0.00, 0.00)");
         Assert.Equal(0f, Play.Object("player").transform.position.y);
         Assert.Equal(80f, Play.Object("playerCamera").transform.eulerAngles.x, 2);
+        Play.Object("player").transform.position = new Vector3(0, 2, 0);
+        Engine.Frame();
+        Assert.InRange(Play.Object("player").transform.position.y, 1.9f, 2f);
     }
 
     [Fact]

@@ -37,7 +37,9 @@ public class MenuTests
         Assert.Contains("resolution: 1280 x 720, windowed", log);
         string[] saved = Host.SavedPrefs().ToArray();
 
-        Play.From("Menu", "wait 0.2\nclick Options\nclick ResolutionDecrease\nclick Back", saved);
+        log = Play.From("Menu", "wait 0.2\nclick Options\nclick ResolutionDecrease\nclick Back", saved);
+        Assert.Contains("[   0.00] text resolutionText: \"1280 x 720\"\n[   0.00] text screenText: \"Fullscreen: No\"\n" +
+            "[   0.00] text subtitlesText: \"Subtitles: No\"", log);
         Assert.Equal(3840, Screen.width);
         Assert.False(Screen.fullScreen);
         Assert.Equal(1, PlayerPrefs.GetInt("Subtitles"));
