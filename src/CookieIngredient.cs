@@ -14,7 +14,7 @@ public class CookieIngredient : MonoBehaviour
     void OnMouseDown()
     {
 
-        int Temp = cookieStationControl.GetComponent<CookieStationControl>().NewIngredient(id);
+        int ingredientsAdded = cookieStationControl.GetComponent<CookieStationControl>().NewIngredient(id);
         if (disable == true)
         {
             disableObj.SetActive(false);
@@ -23,7 +23,7 @@ public class CookieIngredient : MonoBehaviour
 
         // Cream (id 1) stays available for reuse; other ingredients disappear after one use unless
         // the cookie already has four toppings.
-        if (id == 1 ||  usedCremeTimes >= 4 || Temp >= 4)
+        if (id == 1 ||  usedCremeTimes >= 4 || ingredientsAdded >= 4)
         {
            usedCremeTimes = usedCremeTimes + 1;
         }

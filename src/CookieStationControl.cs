@@ -33,30 +33,30 @@ public class CookieStationControl : MonoBehaviour
     public AudioSource ingredientSound;
 
     /// <summary>
-    /// a selects the topping: 1 cream, 2 cherry, 3 strawberry, 4 chocolate. Any other value still
+    /// id selects the topping: 1 cream, 2 cherry, 3 strawberry, 4 chocolate. Any other value still
     /// uses up the spot and plays the sound, leaving it empty.
     /// </summary>
-    public int NewIngredient(int a)
+    public int NewIngredient(int id)
     {
         if (ingredientsAdded == 0)
         {
-            //a = 1, cream
-            //a = 2, cherry
-            //a = 3, strawberry
-            //a = 4, chocolate
-            if (a == 1)
+            //id = 1, cream
+            //id = 2, cherry
+            //id = 3, strawberry
+            //id = 4, chocolate
+            if (id == 1)
             {
                 spot1_creme.SetActive(true);
             }
-            else if (a == 2)
+            else if (id == 2)
             {
                 spot1_cherry.SetActive(true);
             }
-            else if (a == 3)
+            else if (id == 3)
             {
                 spot1_strawberry.SetActive(true);
             }
-            else if (a == 4)
+            else if (id == 4)
             {
                 spot1_chocolate.SetActive(true);
             }
@@ -65,19 +65,19 @@ public class CookieStationControl : MonoBehaviour
         }
         else if (ingredientsAdded == 1)
         {
-            if (a == 1)
+            if (id == 1)
             {
                 spot2_creme.SetActive(true);
             }
-            else if (a == 2)
+            else if (id == 2)
             {
                 spot2_cherry.SetActive(true);
             }
-            else if (a == 3)
+            else if (id == 3)
             {
                 spot2_strawberry.SetActive(true);
             }
-            else if (a == 4)
+            else if (id == 4)
             {
                 spot2_chocolate.SetActive(true);
             }
@@ -86,19 +86,19 @@ public class CookieStationControl : MonoBehaviour
         }
         else if (ingredientsAdded == 2)
         {
-            if (a == 1)
+            if (id == 1)
             {
                 spot3_creme.SetActive(true);
             }
-            else if (a == 2)
+            else if (id == 2)
             {
                 spot3_cherry.SetActive(true);
             }
-            else if (a == 3)
+            else if (id == 3)
             {
                 spot3_strawberry.SetActive(true);
             }
-            else if (a == 4)
+            else if (id == 4)
             {
                 spot3_chocolate.SetActive(true);
             }
@@ -107,19 +107,19 @@ public class CookieStationControl : MonoBehaviour
         }
         else if (ingredientsAdded == 3)
         {
-            if (a == 1)
+            if (id == 1)
             {
                 spot4_creme.SetActive(true);
             }
-            else if (a == 2)
+            else if (id == 2)
             {
                 spot4_cherry.SetActive(true);
             }
-            else if (a == 3)
+            else if (id == 3)
             {
                 spot4_strawberry.SetActive(true);
             }
-            else if (a == 4)
+            else if (id == 4)
             {
                 spot4_chocolate.SetActive(true);
             }

@@ -12,23 +12,23 @@ public class MilkStationControl : MonoBehaviour {
 	/// Ingredients only count in the order 1, 2, 3, and a click out of order is ignored. After all
 	/// three, any further click finishes the station, hides the cup and turns off this controller.
 	/// </summary>
-	public void NewIngredient (int a) {
+	public void NewIngredient (int id) {
 
-		if (a == 1 && ingredientsAdded == 0) {
+		if (id == 1 && ingredientsAdded == 0) {
 
 			milkInCup.SetActive (true);
 			ingredientsAdded++;
 
 			ingredientSound.Play ();
 
-		} else if (a == 2 && ingredientsAdded == 1) {
+		} else if (id == 2 && ingredientsAdded == 1) {
 
 			whiskeyInCup.SetActive (true);
 			ingredientsAdded++;
 
 			ingredientSound.Play ();
 
-		} else if (a == 3 && ingredientsAdded == 2) {
+		} else if (id == 3 && ingredientsAdded == 2) {
 
 			nutmegInCup.SetActive (true);
 			ingredientsAdded++;

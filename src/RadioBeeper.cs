@@ -56,9 +56,9 @@ public class RadioBeeper : MonoBehaviour {
 	/// Each call takes 0.15 s off the clap interval and adds 0.15 to its volume; after three calls,
 	/// 1.987 becomes 1.537.
 	/// </summary>
-	public void NewBeepInterval (float a) {
+	public void NewBeepInterval (float interval) {
 
-		beepInterval = a;
+		beepInterval = interval;
 
 		clapInterval -= 0.15f;
 
