@@ -8,8 +8,8 @@ public class CarKey : MonoBehaviour {
 	public Text toDoText;
 
 	/// <summary>
-	/// Nothing in these files calls this; it opens the car trigger, the reindeer and the pursuer
-	/// trigger, then hides the key.
+	/// HouseRaycast calls this by name when E is pressed on the key; it opens the car trigger, the
+	/// reindeer and the pursuer trigger, then hides the key.
 	/// </summary>
 	void Func () {
 

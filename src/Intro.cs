@@ -9,8 +9,8 @@ public class Intro : MonoBehaviour {
 	public AudioSource music;
 
 	/// <summary>
-	/// The fade starts 60 s in (1 + 59) and lasts 3.5 s. At 0.7 per second it takes about 2.5 - 3.5
-	/// s from full volume 1, before the House scene loads.
+	/// The fade starts 60 s in (1 + 59) and lasts 3.5 s. At 0.7 per second it takes about 1.4 s
+	/// from full volume 1, before the House scene loads.
 	/// </summary>
 	IEnumerator Start () {
 

@@ -24,7 +24,7 @@ public class PlayerMovement : MonoBehaviour
     /// This is vertical launch speed, not height; with gravity 20 it peaks near 5 squared over 40,
     /// about 0.63 units.
     /// </summary>
-    private float jumpForce = 5f; // the character's jump height
+    private float jumpForce = 5f;
     private float GravityMovementSpeed = -3f;
     public AudioClip footstepSound1;
     float RunMovementSpeed;

@@ -42,8 +42,8 @@ public class SantaChaseControl : MonoBehaviour
         // sequence.
         endTrigger.SetActive(false);
         yield return new WaitForSeconds(0.2f);
-        // Fifteen on/off pairs at 0.025 s each give a strobe of about 0.75 s; with the 0.2 s lead
-        // and 0.1 s tail the reload comes roughly 1.05 s after the catch.
+        // Thirteen on/off pairs at 0.025 s each give a strobe of about 0.65 s; with the 0.2 s lead
+        // and 0.1 s tail the reload comes roughly 0.95 s after the catch.
         BlackScreen.SendMessage("InstantAppear");
         yield return new WaitForSeconds(0.025f);
         BlackScreen.SendMessage("InstantDisappear");
