@@ -7,8 +7,7 @@ public class MenuControl : MonoBehaviour
 {
     /// <summary>
     /// The index into this array is the value saved as "ResolutionInt", so entries must keep their
-    /// order; ApplyResolution and the wrap-around of 13 and 14 in the step methods must match its
-    /// length.
+    /// order; ApplyResolution must match it.
     /// </summary>
     string[] resolutions = new string[] {
         "1280 x 720",
@@ -194,27 +193,27 @@ public class MenuControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Wraps from 13 back to 0, for example 13 + 1 = 14 and 14 - 14 = 0.
+    /// Wraps from the last entry back to 0.
     /// </summary>
     public void ResolutionIncrease()
     {
         resolutionID++;
-        if (resolutionID > 13)
+        if (resolutionID >= resolutions.Length)
         {
-            resolutionID -= 14;
+            resolutionID -= resolutions.Length;
         }
         resolutionText.text = resolutions[resolutionID];
     }
 
     /// <summary>
-    /// Wraps from 0 back to 13, for example 0 - 1 = -1 and -1 + 14 = 13.
+    /// Wraps from 0 back to the last entry.
     /// </summary>
     public void ResolutionDecrease()
     {
         resolutionID--;
         if (resolutionID < 0)
         {
-            resolutionID += 14;
+            resolutionID += resolutions.Length;
         }
         resolutionText.text = resolutions[resolutionID];
     }
