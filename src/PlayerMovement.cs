@@ -179,7 +179,7 @@ public class PlayerMovement : MonoBehaviour
                 {
                     if (hit.transform.tag == "Enemy" && stepsAttractEnemies == true)
                     {
-                        hit.GetComponent<Collider>().transform.gameObject.SendMessage("TargetPlayer");
+                        hit.SendMessage("TargetPlayer");
                     }
                 }
                 movementSpeed = RunMovementSpeed;
@@ -254,7 +254,7 @@ public class PlayerMovement : MonoBehaviour
             yield return new WaitForSeconds(0.1f);
 
             AudioSource footstep = GetComponent<AudioSource>();
-            footstep.pitch = (Random.Range(0.95f, 1.05f));
+            footstep.pitch = Random.Range(0.95f, 1.05f);
             footstep.volume = footstepVolume;
             footstep.PlayOneShot(footstepSound1);
             yield return new WaitForSeconds(WaitToPlayFootstepSoundAgain);
